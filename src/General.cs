@@ -594,7 +594,7 @@ public class General : MonoBehaviour {
         // only the gameplay native ad is shown. Once it has faded out, the ad that matches the
         // fully shown pause, success or fail panel is shown. The web blocks never turn the native
         // gameplay ad on.
-        if (AppInstallRawAD.adLoaded == true)
+        if (AppInstallAD.adLoaded == true)
         {
             if (MainPanel.GetComponent<UIPanel>().alpha == 0)
             {

@@ -540,7 +540,7 @@ public class HomeScript : MonoBehaviour {
 	void Update () {
 		
 		//Native Ads Updated
-		if (AppInstallRawAD.adLoaded) {
+		if (AppInstallAD.adLoaded) {
 			
 			if(MainPanel.GetComponent<UIPanel>().alpha==0){
 				

@@ -1,5 +1,4 @@
 using UnityEngine;
-using SimpleJSON;
 using StartApp;
 
 public class StartAppBackPlugin : MonoBehaviour {

@@ -1,6 +1,5 @@
 using GooglePlayGames.BasicApi;
 using GooglePlayGames.BasicApi.Multiplayer;
-using GooglePlayGames.Native.PInvoke;
 using UnityEngine;
 
 namespace GooglePlayGames.BasicApi.Multiplayer
