@@ -106,7 +106,8 @@ public static partial class Scenes
 	public static void BuildLevel()
 	{
 		var cars = Enumerable.Range(0, 12).Select(i => Car<GameCarScript>(i, "Player")).ToArray();
-		foreach (var car in cars) car.AddComponent<RCC_CarControllerV3>();
+		// Each car carries its controller and the level's crash counter with its labels.
+		foreach (var car in cars) { car.AddComponent<RCC_CarControllerV3>(); Fill(car.AddComponent<VehicleScript>()); }
 		// Car 0 is never driven; the scene keeps it switched off.
 		cars[0].SetActive(false);
 		Add<Camera>("Camera1", "Main").gameObject.AddComponent<SmoothFollowCSharp>();
@@ -116,6 +117,8 @@ public static partial class Scenes
 		Add<Transform>("CameraTargetReverse", "Reverse");
 		var general = Add<General>("General");
 		general.Cars = cars;
+		// The inspector's timer, kept by the scenes General does not list.
+		general.GamePlayTimer = 180;
 		Fill(general);
 	}
 }
