@@ -36,6 +36,7 @@ namespace UnityEngine
         /// <summary>Destroys every object and puts time, input and scene state back to the start.</summary>
         public static void Reset()
         {
+            foreach (var go in objects.ToArray()) if (!go.destroyed) go.DestroyObject();
             objects.Clear(); kept.Clear(); coroutines.Clear(); nextFrame.Clear(); endOfFrame.Clear(); Exceptions.Clear();
             deferred = null; inFrame = false; building = 0; fixedTime = 0; frame = 0; pendingLevel = null;
             SceneLoader = null; BuildList = new string[0];
