@@ -33,7 +33,7 @@ public static partial class Scenes
 		var name = Engine.BuildList[level];
 		if (name == "MainMenu") BuildMenu();
 		else if (name == "LanguageSelect") BuildLanguageSelect();
-		else if (name != "Credits") BuildLevel();
+		else if (name == "Credits") BuildCredits(); else BuildLevel();
 	}
 
 	/// <summary>

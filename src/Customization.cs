@@ -84,7 +84,7 @@ public class Customization : MonoBehaviour {
 
 		float newValue = defaultValue;
 
-		float.TryParse (stringValue, out newValue);
+		if (!float.TryParse (stringValue, out newValue)) newValue = defaultValue;
 
 		return newValue;
 
