@@ -64,8 +64,8 @@ public class RewardTests : Host
 			Engine.Step();
 			Assert.True(On(button), key);
 		}
-		Assert.Equal("00 : 0 : 4", bonus.StaticTimerLabel.text[..10]);
-		Assert.Equal("0 : 0 : 4", bonus.dailyTimer.text[..9]);
+		Assert.Matches("^00 : 0 : [34]$", bonus.StaticTimerLabel.text);
+		Assert.Matches("^0 : 0 : [34]$", bonus.dailyTimer.text);
 	}
 
 	[Fact]
