@@ -3,12 +3,8 @@ using UnityEngine;
 /// <summary>The reward panels: daily bonus, daily cash alone, and the prize wheel with its joint.</summary>
 public static partial class Scenes
 {
-	public static T Panel<T>() where T : MonoBehaviour, new()
-	{
-		T script = null;
-		Engine.BuildScene(() => script = Fill(Add<T>(typeof(T).Name)));
-		return script;
-	}
+	/// <summary>A panel script on its own object, its fields filled as the scene would.</summary>
+	public static T Panel<T>() where T : MonoBehaviour, new() { return Built<T>(_ => { }); }
 
 	/// <summary>The prize wheel: its pivot carries the motor joint, and the host's physics turns the wheel by it.</summary>
 	public static SpinningWheel Wheel()
