@@ -81,18 +81,24 @@ public static partial class Scenes
 	{
 		var language = Add<LocalizationManager>("LocalizationManager");
 		Add<MainMenuScript>("MainMenu").LocalizationScript = language.gameObject;
+		// The garage camera starts before HomeScript (its Start sets point 0, HomeScript's then
+		// point 1 and switches the camera off until Garage).
+		var camera = Add<Camera>("GarageCamera");
+		camera.gameObject.AddComponent<SmoothFollowMain>();
+		var transition = camera.gameObject.AddComponent<CameraTransitionScript>();
 		var home = Add<HomeScript>("HomeScript");
 		home.Cars = Enumerable.Range(0, 12).Select(i => Car<MainCarScript>(i)).ToArray();
 		home.Points = Enumerable.Range(0, 12).Select(i => new GameObject("Point " + i)).ToArray();
 		for (int i = 0; i < 12; i++) home.Points[i].transform.position = new Vector3(i * 10, 2, -8);
-		var camera = Add<Camera>("GarageCamera");
-		camera.gameObject.AddComponent<SmoothFollowMain>();
-		var transition = camera.gameObject.AddComponent<CameraTransitionScript>();
+		// What the follow camera looks at while it has no target.
+		Add<Transform>("GarageView", "Camera").position = new Vector3(0, 1, 0);
 		transition.Home_Script = home.gameObject;
 		transition.MainCamera = camera.gameObject;
 		home.mainCamera = camera.gameObject;
 		Fill(transition);
 		Fill(home);
+		// The error label is hidden until a locked car is selected.
+		home.Error.enabled = false;
 	}
 
 	/// <summary>The language selection: the start-up manager waits for a language file.</summary>

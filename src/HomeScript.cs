@@ -682,6 +682,8 @@ public class HomeScript : MonoBehaviour {
 		}
 		
 		//Rewared Ads 1 Static
+		// Both static buttons share staticTimer (and both video buttons videoTimer): it counts
+		// down here only, and its end re-enables both.
 		if(StaticAd1.GetComponent<BoxCollider>().enabled==false)
 		{
 			if (staticTimer >= 0){
@@ -694,6 +696,8 @@ public class HomeScript : MonoBehaviour {
 				staticTimer=120;
 				StaticAd1.GetComponent<BoxCollider>().enabled= true;
 				staticadLabel1.text= "50 $";
+				StaticAd2.GetComponent<BoxCollider>().enabled= true;
+				staticadLabel2.text= "$ 50";
 			}
 		}
 		
@@ -701,7 +705,6 @@ public class HomeScript : MonoBehaviour {
 		if(StaticAd2.GetComponent<BoxCollider>().enabled==false)
 		{
 			if (staticTimer >= 0){
-				staticTimer -= Time.deltaTime ;
 				staticadLabel2.text= staticTimer.ToString("F0");
 			}
 			
@@ -726,6 +729,8 @@ public class HomeScript : MonoBehaviour {
 				videoTimer=500;
 				VideoAd1.GetComponent<BoxCollider>().enabled= true;
 				videoAdLabel1.text= "250 $";
+				VideoAd2.GetComponent<BoxCollider>().enabled= true;
+				videoAdLabel2.text= "250 $";
 			}
 		}
 		
@@ -733,7 +738,6 @@ public class HomeScript : MonoBehaviour {
 		if(VideoAd2.GetComponent<BoxCollider>().enabled==false)
 		{
 			if (videoTimer >= 0){
-				videoTimer -= Time.deltaTime ;
 				videoAdLabel2.text= videoTimer.ToString("F0");
 			}
 			
@@ -1829,28 +1833,19 @@ public class HomeScript : MonoBehaviour {
 	
 	public void LowQuality(){
 		// Indexes the project's Quality Settings list, counted from 0, so levels 1, 3 and 5 must
-		// exist there. Each quality button also closes the settings panels.
+		// exist there. Each quality button also closes settings, as CloseSettings does.
 		QualitySettings.SetQualityLevel(1);
-		SettingsPanel.PlayReverse();
-		Top.PlayReverse();
-		Left.PlayReverse();
-		Right.PlayReverse();
+		CloseSettings();
 	}
 	
 	public void MediumQuality(){
 		QualitySettings.SetQualityLevel(3);
-		SettingsPanel.PlayReverse();
-		Top.PlayReverse();
-		Left.PlayReverse();
-		Right.PlayReverse();
+		CloseSettings();
 	}
 
 	public void HighQuality(){
 		QualitySettings.SetQualityLevel(5);
-		SettingsPanel.PlayReverse();
-		Top.PlayReverse();
-		Left.PlayReverse();
-		Right.PlayReverse();
+		CloseSettings();
 	}
 	
 	//Privacy Policy
