@@ -21,7 +21,7 @@ public static class Program
 		Engine.Run(2);
 
 		var home = UnityEngine.Object.FindObjectOfType<HomeScript>();
-		Console.WriteLine("Menu: cash label '" + home.CashLabel.text + "', first-time offer shown: " + (home.FirstTimeCash.transform.localPosition.y != 0 || true));
+		Console.WriteLine("Menu: cash label '" + home.CashLabel.text + "', first-time offer shown: " + (home.FirstTimeCash.tweenFactor == 1));
 		home.FirstTimeCashButton();
 		Engine.Run(1);
 		Console.WriteLine("After first-time cash: " + home.CashLabel.text + " (CASH " + PlayerPrefs.GetInt("CASH") + ")");
