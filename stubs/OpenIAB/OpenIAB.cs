@@ -97,7 +97,6 @@ namespace OnePF
         public static readonly List<string> ConsumedSkus = new List<string>();
         static readonly List<Purchase> owned = new List<Purchase>();
         static int paidPurchases;
-        static int epoch; // answers queued before a Reset are dropped
 
         /// <summary>The purchases owned and not yet consumed.</summary>
         public static IReadOnlyList<Purchase> Owned => owned;
@@ -111,7 +110,6 @@ namespace OnePF
         /// <summary>For tests: not set up, unpaid, nothing owned, mapped or recorded.</summary>
         public static void Reset()
         {
-            epoch++;
             InitOptions = null; IsSetUp = false; paidPurchases = 0;
             SkuMappings.Clear(); PurchaseRequests.Clear(); ConsumedSkus.Clear(); owned.Clear();
         }
@@ -171,10 +169,6 @@ namespace OnePF
             });
         }
 
-        static void Later(Action answer)
-        {
-            int queuedIn = epoch;
-            Engine.NextFrame(() => { if (queuedIn == epoch) answer(); });
-        }
+        static void Later(Action answer) { Engine.NextFrame(answer); }
     }
 }
