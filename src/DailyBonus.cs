@@ -32,6 +32,8 @@ public TweenScale dailybonusSprite;
 
     }
 
+    void OnDisable () { admob.Admob.Instance().rewardedVideoEventHandler -= onRewardedEvent; }
+
 
     void onRewardedEvent(string eventName, string msg)
     {

@@ -543,6 +543,8 @@ public class General : MonoBehaviour {
         admob.Admob.Instance().rewardedVideoEventHandler += onRewardedEvent;
 	}
 
+	void OnDisable () { admob.Admob.Instance().rewardedVideoEventHandler -= onRewardedEvent; }
+
      /// <summary>
      /// The revive is granted when the AdMob rewarded video starts, not when it finishes. It
      /// restores play the same way the other revive paths do.

@@ -278,6 +278,8 @@ public class HomeScript : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		
+		Time.timeScale = 1;
+		SelectedCar = PlayerPrefs.GetInt("LASTSELECTEDCAR");
 		NativeMain.SetActive(false);
 		WebMain.SetActive(false);
 		
@@ -520,6 +522,8 @@ public class HomeScript : MonoBehaviour {
 			/* Added the Admob reward Event */
 		admob.Admob.Instance().rewardedVideoEventHandler += onRewardedEvent;
 	}
+	
+	void OnDisable () { admob.Admob.Instance().rewardedVideoEventHandler -= onRewardedEvent; }
 	
 	
 	/// <summary>

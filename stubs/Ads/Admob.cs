@@ -1,5 +1,4 @@
 // Stand-in for the "admob" Unity plugin (AdMob banners, interstitials and rewarded videos). Events are raised at once, inside the call that causes them.
-using System;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -93,15 +92,12 @@ namespace admob
 
         public void removeBanner(string instanceName = "defaultBanner") { Banners.Remove(instanceName); }
 
-        // Each handler on its own, so one that throws (e.g. left by a destroyed scene) is logged and the rest still hear it.
+        // Each handler on its own, so one that throws is reported as the engine reports a script's exception and the rest still hear it.
         void Raise(string eventName, string msg)
         {
             if (rewardedVideoEventHandler == null) return;
             foreach (AdmobEventHandler h in rewardedVideoEventHandler.GetInvocationList())
-            {
-                try { h(eventName, msg); }
-                catch (Exception e) { Debug.Log(e); }
-            }
+                Engine.Guard(() => h(eventName, msg));
         }
     }
 }

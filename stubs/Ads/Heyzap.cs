@@ -1,5 +1,4 @@
 // Stand-in for the Heyzap ads SDK: interstitials and incentivized (rewarded) videos. Listener states are raised at once, inside the call that causes them.
-using System;
 using UnityEngine;
 
 namespace Heyzap
@@ -87,11 +86,7 @@ namespace Heyzap
             Tell("hide");
         }
 
-        static void Tell(string state)
-        {
-            try { listener?.Invoke(state, Tag); }
-            catch (Exception e) { Debug.Log(e); }
-        }
+        static void Tell(string state) { Engine.Guard(() => listener?.Invoke(state, Tag)); }
 
         internal static void Clear() { available = false; listener = null; Shows = 0; UserSkips = false; }
     }

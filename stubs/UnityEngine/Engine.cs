@@ -163,7 +163,7 @@ namespace UnityEngine
             return messages[(type, name)] = found;
         }
 
-        static void Guard(Action action)
+        internal static void Guard(Action action)
         {
             try { action(); } catch (Exception e) { Log(e); }
         }
