@@ -2,9 +2,10 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// The start: does the engine's part and no more. It opens the main menu, takes the first-time
-/// cash, looks at the garage, selects car 1, then plays level "21" with it and prints what the
-/// scripts wrote on their labels and in PlayerPrefs. It sets no purchase flag.
+/// The start: does the engine's part and no more. From a first launch it chooses a language on the
+/// language screen, opens the main menu, takes the first-time cash, looks at the garage, selects
+/// car 1, then plays level "21" with it and prints what the scripts wrote on their labels and in
+/// PlayerPrefs. It sets no purchase flag.
 /// </summary>
 public static class Program
 {
@@ -14,11 +15,12 @@ public static class Program
 		// The scripts log every frame; the example prints only what they leave on labels and in
 		// PlayerPrefs.
 		Debug.unityLogger.logEnabled = false;
-		// A language chosen on an earlier launch, as the language selection screen leaves it.
-		PlayerPrefs.SetInt("SELECT", 1);
-		PlayerPrefs.SetInt("SL", 1);
+		// A first launch: the menu sends the player to the language screen, where English is tapped.
 		Application.LoadLevel(Scenes.Menu);
+		Engine.Run(1);
+		UnityEngine.Object.FindObjectOfType<LanguageScript>().SelectLanguage(1);
 		Engine.Run(2);
+		Console.WriteLine("Language screen: chose SL " + PlayerPrefs.GetInt("SL") + ", now in " + Application.loadedLevelName);
 
 		var home = UnityEngine.Object.FindObjectOfType<HomeScript>();
 		Console.WriteLine("Menu: cash label '" + home.CashLabel.text + "', first-time offer shown: " + (home.FirstTimeCash.tweenFactor == 1));

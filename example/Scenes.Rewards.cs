@@ -4,7 +4,7 @@ using UnityEngine;
 public static partial class Scenes
 {
 	/// <summary>A panel script on its own object, its fields filled as the scene would.</summary>
-	public static T Panel<T>() where T : MonoBehaviour, new() { return Built<T>(_ => { }); }
+	public static T Panel<T>() where T : MonoBehaviour, new() { return Built<T>(ButtonsOff); }
 
 	/// <summary>The prize wheel: its pivot carries the motor joint, and the host's physics turns the wheel by it.</summary>
 	public static SpinningWheel Wheel()

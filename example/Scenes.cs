@@ -16,6 +16,8 @@ public static partial class Scenes
 	{
 		Engine.Reset();
 		AdNetworks.Reset();
+		// Unity Ads is the engine's own ad service: it starts with the game, under the project's id.
+		UnityEngine.Advertisements.Advertisement.Initialize("project-game");
 		OnePF.OpenIAB.Reset();
 		RCC_Settings.Reset();
 		TouchControlsKit.InputManager.Reset();
@@ -99,13 +101,27 @@ public static partial class Scenes
 		Fill(home);
 		// The error label is hidden until a locked car is selected.
 		home.Error.enabled = false;
+		// The daily bonus on the panel the menu's button opens, and the shop's billing.
+		var bonus = home.DailyBonusPanel.gameObject.AddComponent<DailyBonus>();
+		bonus.dailybonusPanel = home.DailyBonusPanel;
+		bonus.dailybonusSprite = home.DailyBonusSprite;
+		ButtonsOff(Fill(bonus));
+		Add<InappPurchases>("InappPurchases").PublicKey = "store-public-key";
 	}
 
-	/// <summary>The language selection: the start-up manager waits for a language file.</summary>
+	/// <summary>A panel's reward buttons start off: its TimeCheck turns each on when its wait is over.</summary>
+	static void ButtonsOff(MonoBehaviour panel)
+	{
+		foreach (var field in panel.GetType().GetFields().Where(f => f.FieldType == typeof(GameObject) && f.Name.EndsWith("Button")))
+			((GameObject)field.GetValue(panel)).GetComponent<BoxCollider>().enabled = false;
+	}
+
+	/// <summary>The language selection: its buttons load a language file, which the start-up manager waits for.</summary>
 	public static void BuildLanguageSelect()
 	{
 		Add<LocalizationManager>("LocalizationManager");
 		Add<StartupManager>("StartupManager");
+		Add<LanguageScript>("LanguageScript");
 	}
 
 	/// <summary>A level: twelve cars tagged Player with the car controller, the cameras and General.</summary>

@@ -206,7 +206,7 @@ public class AdTests : Host, IDisposable
 	{
 		var ads = Scenes.AdNetworksObject();
 		Engine.Step();
-		Assert.True(HeyzapAds.Started && Advertisement.isInitialized && StartAppWrapper.Initialized);
+		Assert.True(HeyzapAds.Started && Advertisement.GameId == "unity-game" && StartAppWrapper.Initialized);
 		Assert.Equal(1, StartAppWrapper.SplashShows);
 		Assert.Equal("admob-interstitial", Admob.Instance().interstitialId);
 		Assert.Equal("Heyzap AdMob Unity Vungle StartApp", Shown(ads.Heyzap, ads.AdmobInter, ads.Unity, ads.VungleAD, ads.StartApp));
@@ -228,9 +228,9 @@ public class AdTests : Host, IDisposable
 			Scenes.Start();
 			var ads = Scenes.AdNetworksObject();
 			Engine.Step();
-			// Each network has one ad loaded and no more to give.
+			// Each network has one ad loaded and no more to give; Unity Ads, which caches its next, loses its fill once one shows.
 			Admob.NoFill = HeyzapAds.NoFill = StartAppWrapper.NoFill = Vungle.NoFill = true;
-			Action pick = () => typeof(GambitADS).GetMethod(name).Invoke(ads, null);
+			Action pick = () => { Advertisement.NoFill = Advertisement.Shown.Count > 0; typeof(GambitADS).GetMethod(name).Invoke(ads, null); };
 			Assert.Equal(expected, Shown(Enumerable.Repeat(pick, 6).ToArray()));
 		}
 	}

@@ -26,7 +26,6 @@ public class LevelTests : Host
 	{
 		HZInterstitialAd.Fetch();
 		admob.Admob.Instance().loadInterstitial();
-		Ad.Initialize("game");
 		Vungle.loadAd("VUNGLE_PLACEMENT_ID");
 		StartAppWrapper.loadAd();
 	}
@@ -118,6 +117,7 @@ public class LevelTests : Host
 	[Fact]
 	public void FailOrderFallsBackToStartAppAndSuccessOrderThenShowsNothing()
 	{
+		Ad.NoFill = true;
 		var g = Load();
 		StartAppWrapper.loadAd();
 		Lose();
@@ -178,13 +178,11 @@ public class LevelTests : Host
 		Assert.Equal(1, admob.Admob.Instance().RewardedShows);
 		Revived(g);
 
-		Ad.Initialize("game");
 		Lose();
 		g.ViewVideoAd();
-		Assert.Single(Ad.Shown);
+		Assert.Equal("rewardedVideoZone", Ad.Shown.Last());
 		Revived(g);
 
-		Ad.Initialize("game");
 		Ad.SkipNext = true;
 		Lose();
 		g.ViewVideoAd();

@@ -62,7 +62,7 @@ public class MenuTests : Host
 		Assert.Equal(1, home.FirstTimeCash.tweenFactor);
 		Assert.Equal(0.5f, home.SoundSlider.value);
 		Assert.True(admob.Admob.Instance().isInterstitialReady() && admob.Admob.Instance().isRewardedVideoReady());
-		Assert.True(Advertisement.IsReady() && Heyzap.HeyzapAds.Started && Heyzap.HZInterstitialAd.IsAvailable());
+		Assert.True(Heyzap.HeyzapAds.Started && Heyzap.HZInterstitialAd.IsAvailable());
 		Assert.True(StartApp.StartAppWrapper.isAdLoaded() && Vungle.isAdvertAvailable("YOUR_VUNGLE_PLACEMENT_ID"));
 		Assert.Equal(1, StartApp.StartAppWrapper.SplashShows);
 	}
@@ -274,7 +274,8 @@ public class MenuTests : Host
 		Heyzap.HZIncentivizedAd.UserSkips = true;
 		Heyzap.HeyzapAds.NoFill = true;
 		home.ViewVideoAd();
-		// Unity's one ad is used up: this show fails.
+		// Unity has no fill now: this show fails.
+		Advertisement.NoFill = true;
 		home.ViewVideoAd();
 		Assert.Equal((0, 1, 1), (PlayerPrefs.GetInt("CASH"), Advertisement.Shown.Count, Heyzap.HZIncentivizedAd.Shows));
 		Assert.True(On(home.VideoAd1) && On(home.VideoAd2));
@@ -423,5 +424,80 @@ public class MenuTests : Host
 		PlayerPrefs.SetInt("CC2", 1);
 		Engine.Step();
 		Assert.Same(textures[1], renderer.sharedMaterial);
+	}
+
+	/// <summary>Opens the menu, wins level 21 with car 1 and goes back by the level's Main Menu button.</summary>
+	void BackFromAWonLevel()
+	{
+		Open();
+		HomeScript.SelectedCar = 1;
+		Application.LoadLevel(21);
+		Engine.Step();
+		Find<General>().ParkingButton();
+		Engine.Run(4);
+		Assert.Equal(0, Time.timeScale);
+		Find<General>().MainMenuButton();
+		Engine.Run(1.1f, 0.1f);
+		home = Find<HomeScript>();
+	}
+
+	[Fact]
+	public void BackFromALevelOneAdMobVideoPaysOnce()
+	{
+		BackFromAWonLevel();
+		int cash = PlayerPrefs.GetInt("CASH");
+		home.ViewVideoAd();
+		Assert.Equal(1, admob.Admob.Instance().RewardedShows);
+		Assert.Equal(cash + 250, PlayerPrefs.GetInt("CASH"));
+	}
+
+	[Fact]
+	public void BackFromALevelTheMenuRunsInTime()
+	{
+		BackFromAWonLevel();
+		Tap("Garage");
+		var camera = home.mainCamera.transform;
+		var from = Vector3.Distance(camera.position, home.Points[2].transform.position);
+		home.mainCamera.GetComponent<CameraTransitionScript>().NextButton();
+		Engine.Run(0.2f);
+		Assert.InRange(from - Vector3.Distance(camera.position, home.Points[2].transform.position), 3.5f, 4.5f);
+		home.NextCarButton();
+		home.SelectCarButton();
+		Engine.Run(2.1f);
+		Assert.False(home.Error.enabled);
+	}
+
+	[Fact]
+	public void ANewLaunchDrivesTheLastSelectedCar()
+	{
+		PlayerPrefs.SetInt("LASTSELECTEDCAR", 4);
+		HomeScript.SelectedCar = 0; // as a new process starts
+		Open();
+		Application.LoadLevel(21);
+		Engine.Step();
+		Assert.Equal("Car 4", Find<General>().PlayerCar.name);
+	}
+
+	[Fact]
+	public void DailyBonusButtonOpensAPanelThatPaysTheDay()
+	{
+		Open();
+		PlayerPrefs.SetInt("DAYNUMBER", 2);
+		Tap("DailyBonusButton");
+		var bonus = home.DailyBonusPanel.GetComponent<DailyBonus>();
+		Assert.Equal((1f, "$ 100"), (home.DailyBonusPanel.alpha, bonus.dailyrewardLabell.text));
+		bonus.DailyBonusButton();
+		Assert.Equal(100, PlayerPrefs.GetInt("CASH"));
+	}
+
+	[Fact]
+	public void TwoUnityOnlyVideoPressesEachPay()
+	{
+		Open();
+		admob.Admob.NoFill = Heyzap.HeyzapAds.NoFill = true;
+		admob.Admob.Instance().loadRewardedVideo("");
+		home.ViewVideoAd();
+		home.ViewVideoAd();
+		Assert.Equal((2, 500), (Advertisement.Shown.Count, PlayerPrefs.GetInt("CASH")));
 	}
 }

@@ -69,6 +69,18 @@ public class RewardTests : Host
 	}
 
 	[Fact]
+	public void APanelRebuiltAnHourAfterTheDailyClaimKeepsItsButtonOff()
+	{
+		Ago("DAILY", TimeSpan.FromHours(1));
+		var bonus = Scenes.Panel<DailyBonus>();
+		var gui = Scenes.Panel<DailyBonusGUI>();
+		Engine.Step();
+		Assert.StartsWith("22 : 59 : 5", bonus.dailyTimer.text);
+		Assert.False(On(bonus.dailyRewardButton) || On(gui.dailyRewardButton));
+		Assert.True(On(bonus.staticButton) && On(bonus.videoButton));
+	}
+
+	[Fact]
 	public void DailyCashGrowsWithTheDayAndBattlesNeedFiveWins()
 	{
 		var bonus = Scenes.Panel<DailyBonus>();
@@ -93,11 +105,11 @@ public class RewardTests : Host
 	[Fact]
 	public void OnlyAFinishedVideoPays()
 	{
-		admob.Admob.NoFill = Heyzap.HeyzapAds.NoFill = true;
+		admob.Admob.NoFill = Heyzap.HeyzapAds.NoFill = Advertisement.NoFill = true;
 		var bonus = Scenes.Panel<DailyBonus>();
 		Engine.Step();
 		bonus.ViewVideoAd(); // nothing ready: Unity Ads fails
-		Advertisement.Initialize("game");
+		Advertisement.NoFill = false;
 		Advertisement.SkipNext = true;
 		Heyzap.HeyzapAds.NoFill = false;
 		bonus.ViewVideoAd(); // Unity Ads skipped; Heyzap fetched for the next press
@@ -108,7 +120,6 @@ public class RewardTests : Host
 		Assert.True(On(bonus.videoButton));
 		Assert.Equal(1, Heyzap.HZIncentivizedAd.Shows);
 
-		Advertisement.Initialize("game");
 		bonus.ViewVideoAd();
 		Assert.Equal(2, PlayerPrefs.GetInt("DIAMONDS"));
 		Assert.Equal(2, Advertisement.Shown.Count);

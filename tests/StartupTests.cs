@@ -5,37 +5,36 @@ using Xunit;
 public class StartupTests : Host
 {
 	[Fact]
-	public void StartupWaitsForALanguageThenLoadsTheMenu()
+	public void FirstLaunchChoosesALanguageThenOpensTheMenu()
 	{
-		Application.LoadLevel(Scenes.LanguageSelect);
+		Application.LoadLevel(Scenes.Menu);
 		Engine.Run(0.5f);
 		Assert.Equal(Scenes.LanguageSelect, Application.loadedLevel);
 
-		// The language screen's choice, as it is saved for the next launch.
-		PlayerPrefs.SetInt("SELECT", 1);
-		PlayerPrefs.SetInt("SL", 1);
-		LocalizationManager.instance.LoadLocalizedText("English.json");
+		Find<LanguageScript>().SelectLanguage(2);
 		Engine.Run(0.1f);
 		Assert.Equal(Scenes.Menu, Application.loadedLevel);
+		Assert.Equal((2, 1), (PlayerPrefs.GetInt("SL"), PlayerPrefs.GetInt("SELECT")));
+		Assert.True(LocalizationManager.instance.GetIsReady());
 	}
 
 	[Fact]
-	public void MenuLoadsTheLanguageFileThatSlNames()
+	public void NextLaunchOpensTheMenuWithTheSavedLanguage()
 	{
+		// Only French is there to load, so the manager is ready only if French is what was loaded.
 		var folder = Directory.CreateTempSubdirectory().FullName;
 		File.WriteAllText(Path.Combine(folder, "French.json"), "{\"language\": \"French\"}");
 		Application.streamingAssetsPath = folder;
-		PlayerPrefs.SetInt("SELECT", 1);
 		try
 		{
-			foreach (var sl in new[] { 3, 1, 0 })
-			{
-				PlayerPrefs.SetInt("SL", sl);
-				Application.LoadLevel(Scenes.Menu);
-				Assert.Equal(sl == 3, Find<LocalizationManager>().GetIsReady());
-				Assert.Equal(Scenes.Menu, Application.loadedLevel);
-				Object.Destroy(Find<LocalizationManager>().gameObject);
-			}
+			Application.LoadLevel(Scenes.Menu);
+			Find<LanguageScript>().SelectLanguage(3);
+			Engine.Run(0.1f);
+
+			Scenes.Start();
+			Application.LoadLevel(Scenes.Menu);
+			Assert.Equal(Scenes.Menu, Application.loadedLevel);
+			Assert.True(Find<LocalizationManager>().GetIsReady());
 		}
 		finally { Application.streamingAssetsPath = Path.Combine(System.AppContext.BaseDirectory, "StreamingAssets"); }
 	}

@@ -1,4 +1,4 @@
-// Stand-in for Unity Ads (UnityEngine.Advertisements): Initialize makes an ad ready, Show plays it and reports the result at once.
+// Stand-in for Unity Ads (UnityEngine.Advertisements): once initialized an ad is ready, as the service caches the next after each show; Show plays it and reports the result at once.
 using System;
 
 namespace UnityEngine.Advertisements
@@ -12,7 +12,7 @@ namespace UnityEngine.Advertisements
 
     public static class Advertisement
     {
-        /// <summary>For tests: while true, Initialize leaves no ad ready.</summary>
+        /// <summary>For tests: while true, no ad is ready.</summary>
         public static bool NoFill;
         /// <summary>For tests: the next ad shown is skipped by the viewer (reports Skipped).</summary>
         public static bool SkipNext;
@@ -20,26 +20,23 @@ namespace UnityEngine.Advertisements
         public static bool isInitialized { get; private set; }
         /// <summary>Placements shown, in order ("" for the default placement).</summary>
         public static readonly System.Collections.Generic.List<string> Shown = new System.Collections.Generic.List<string>();
-        static bool ready;
 
         public static void Initialize(string gameId)
         {
             GameId = gameId;
             isInitialized = true;
-            ready = !NoFill;
         }
 
-        public static bool IsReady() => ready;
+        public static bool IsReady() => isInitialized && !NoFill;
 
         public static void Show() => Show(null, null);
 
-        /// <summary>Ready: uses the ad up, records it and reports Finished (Skipped after SkipNext). Not ready: reports Failed.</summary>
+        /// <summary>Ready: records the ad and reports Finished (Skipped after SkipNext). Not ready: reports Failed.</summary>
         public static void Show(string placementId, ShowOptions options)
         {
             ShowResult result = ShowResult.Failed;
-            if (ready)
+            if (IsReady())
             {
-                ready = false;
                 Shown.Add(placementId ?? "");
                 result = SkipNext ? ShowResult.Skipped : ShowResult.Finished;
                 SkipNext = false;
@@ -48,6 +45,6 @@ namespace UnityEngine.Advertisements
         }
 
         /// <summary>For tests: not initialized, nothing ready or shown, fill back.</summary>
-        public static void Reset() { NoFill = false; SkipNext = false; GameId = null; isInitialized = false; ready = false; Shown.Clear(); }
+        public static void Reset() { NoFill = false; SkipNext = false; GameId = null; isInitialized = false; Shown.Clear(); }
     }
 }
