@@ -6,10 +6,9 @@ using UnityEngine;
 /// </summary>
 public class LanguageScript : MonoBehaviour {
 
-	static readonly string[] files = { "English", "Dutch", "French", "Spanish", "Italian", "Russian", "Chinese", "Japanese", "Turkish" };
-
 	public void SelectLanguage (int language)
 	{
+		string[] files = { "English", "Dutch", "French", "Spanish", "Italian", "Russian", "Chinese", "Japanese", "Turkish" };
 		PlayerPrefs.SetInt ("SL", language);
 		PlayerPrefs.SetInt ("SELECT", 1);
 		LocalizationManager.instance.LoadLocalizedText (files [language - 1] + ".json");
