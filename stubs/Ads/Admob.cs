@@ -25,8 +25,7 @@ namespace admob
 
     public static class AdPosition
     {
-        public const int TOP_LEFT = 1, TOP_CENTER = 2, TOP_RIGHT = 3;
-        public const int BOTTOM_LEFT = 4, BOTTOM_CENTER = 5, BOTTOM_RIGHT = 6;
+        public const int TOP_CENTER = 2;
     }
 
     /// <summary>

@@ -34,12 +34,11 @@ namespace GoogleMobileAds.Api
         public bool RegisterBodyTextGameObject(GameObject go) { RegisteredBody = go; return go != null; }
     }
 
-    /// <summary>A native content ad: headline, body, logo; records the object registered for the logo.</summary>
+    /// <summary>A native content ad: headline, body, logo.</summary>
     public class NativeContentAd
     {
         readonly string headline, body;
         readonly Texture2D logo;
-        public GameObject RegisteredLogo { get; private set; }
 
         public NativeContentAd(string headline, string body, Texture2D logo)
         {
@@ -49,7 +48,7 @@ namespace GoogleMobileAds.Api
         public string GetHeadlineText() => headline;
         public string GetBodyText() => body;
         public Texture2D GetLogoTexture() => logo;
-        public bool RegisterLogoImageGameObject(GameObject go) { RegisteredLogo = go; return go != null; }
+        public bool RegisterLogoImageGameObject(GameObject go) => go != null;
     }
 
     public class NativeAppInstallAdEventArgs : EventArgs { public NativeAppInstallAd nativeAd; }
@@ -71,13 +70,9 @@ namespace GoogleMobileAds.Api
         public event EventHandler<NativeContentAdEventArgs> OnNativeContentAdLoaded;
         public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
 
-        public readonly string AdUnitId;
         readonly bool appInstall, content;
 
-        AdLoader(string adUnitId, bool appInstall, bool content)
-        {
-            AdUnitId = adUnitId; this.appInstall = appInstall; this.content = content;
-        }
+        AdLoader(bool appInstall, bool content) { this.appInstall = appInstall; this.content = content; }
 
         /// <summary>Raises the loaded event for each requested kind that is served; if none is, OnAdFailedToLoad.</summary>
         public void LoadAd(AdRequest request)
@@ -99,13 +94,12 @@ namespace GoogleMobileAds.Api
 
         public class Builder
         {
-            readonly string adUnitId;
             bool appInstall, content;
 
-            public Builder(string adUnitId) { this.adUnitId = adUnitId; }
+            public Builder(string adUnitId) { }
             public Builder ForNativeAppInstallAd() { appInstall = true; return this; }
             public Builder ForNativeContentAd() { content = true; return this; }
-            public AdLoader Build() => new AdLoader(adUnitId, appInstall, content);
+            public AdLoader Build() => new AdLoader(appInstall, content);
         }
     }
 }

@@ -52,7 +52,6 @@ namespace OnePF
 
         public bool HasPurchase(string sku) => purchases.Any(p => p.Sku == sku);
         public Purchase GetPurchase(string sku) => purchases.FirstOrDefault(p => p.Sku == sku);
-        public List<Purchase> GetAllPurchases() => new List<Purchase>(purchases);
 
         public override string ToString() => "Inventory[" + string.Join(", ", purchases.Select(p => p.Sku)) + "]";
     }

@@ -139,7 +139,6 @@ namespace UnityEngine
     public static class Random
     {
         static System.Random generator = new System.Random();
-        public static void InitState(int seed) { generator = new System.Random(seed); }
         /// <summary>An int from min up to, but not including, max.</summary>
         public static int Range(int min, int max) { return max <= min ? min : generator.Next(min, max); }
         public static float Range(float min, float max) { return min + (float)generator.NextDouble() * (max - min); }
