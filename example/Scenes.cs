@@ -83,12 +83,12 @@ public static partial class Scenes
 	{
 		var language = Add<LocalizationManager>("LocalizationManager");
 		Add<MainMenuScript>("MainMenu").LocalizationScript = language.gameObject;
-		// The garage camera starts before HomeScript (its Start sets point 0, HomeScript's then
-		// point 1 and switches the camera off until Garage).
+		// HomeScript starts first and switches the garage camera off, so the camera's scripts
+		// start when Garage turns it on.
+		var home = Add<HomeScript>("HomeScript");
 		var camera = Add<Camera>("GarageCamera");
 		camera.gameObject.AddComponent<SmoothFollowMain>();
 		var transition = camera.gameObject.AddComponent<CameraTransitionScript>();
-		var home = Add<HomeScript>("HomeScript");
 		home.Cars = Enumerable.Range(0, 12).Select(i => Car<MainCarScript>(i)).ToArray();
 		home.Points = Enumerable.Range(0, 12).Select(i => new GameObject("Point " + i)).ToArray();
 		for (int i = 0; i < 12; i++) home.Points[i].transform.position = new Vector3(i * 10, 2, -8);

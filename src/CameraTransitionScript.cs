@@ -12,7 +12,7 @@ public class CameraTransitionScript : MonoBehaviour {
 	bool move;
 	// Use this for initialization
 	void Start () {
-		Home_Script.GetComponent<HomeScript>().PointsCounter = 0;
+		Home_Script.GetComponent<HomeScript>().PointsCounter = 1;
 	}
 
 	// Update is called once per frame
@@ -32,8 +32,8 @@ public class CameraTransitionScript : MonoBehaviour {
 			move = false;
 			}
 		}
-		// Point 1 hides Previous and point 11 hides Next. Any other value, including the starting
-		// 0, shows both.
+		// Point 1, where the garage opens, hides Previous and point 11 hides Next. Any other value
+		// shows both.
 		if (Home_Script.GetComponent<HomeScript>().PointsCounter == 1) {
 			Next.SetActive(true);
 			Previous.SetActive(false);

@@ -117,7 +117,8 @@ public class ColliderFinalScript : MonoBehaviour
         }
 
 
-        // Arrows hide for any collider in the trigger, not only the player.
+        // Arrows hide while the player is in the trigger.
+        if (col.tag != "Player") return;
         ParkingSpotArrow.SetActive (false);
         ParkingArrow1.SetActive   (false);
     }

@@ -10,8 +10,7 @@ public class Customization : MonoBehaviour {
 	public InputField maxSpeed;
 
 	/// <summary>
-	/// CheckUIs runs before the fallback lookup, so a car found here is not shown in the field
-	/// until CheckUIs runs again.
+	/// CheckUIs runs again after the fallback lookup, so a car found here is shown in the field.
 	/// </summary>
 	void Start () {
 
@@ -21,6 +20,7 @@ public class Customization : MonoBehaviour {
 		// If car is not ready, try to find player car from scene.
 		if(!car && FindObjectOfType<RCC_Camera>() && FindObjectOfType<RCC_Camera>().playerCar)
 			car = FindObjectOfType<RCC_Camera>().playerCar.GetComponent<RCC_CarControllerV3>();
+		CheckUIs();
 
 	}
 

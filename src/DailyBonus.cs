@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Globalization;
 using Assets.SimpleAndroidNotifications;
 
 
@@ -43,7 +44,7 @@ public TweenScale dailybonusSprite;
         {
             PlayerPrefs.SetInt("DIAMONDS", PlayerPrefs.GetInt("DIAMONDS") + 2);
             DateTime dtThen = DateTime.Now;
-            string time = Convert.ToString(dtThen);
+            string time = Convert.ToString(dtThen, CultureInfo.InvariantCulture);
             PlayerPrefs.SetString("VIDEOTIME", time);
             videoButton.GetComponent<BoxCollider>().enabled = false;
 
@@ -64,7 +65,7 @@ public TweenScale dailybonusSprite;
         // pays 150.
         PlayerPrefs.SetInt("CASH", PlayerPrefs.GetInt("CASH") + ( 50 * PlayerPrefs.GetInt("DAYNUMBER") ) );
         DateTime dtThen = System.DateTime.Now;
-        string time = Convert.ToString(dtThen);
+        string time = Convert.ToString(dtThen, CultureInfo.InvariantCulture);
         PlayerPrefs.SetString("DAILY", time);
         dailyRewardButton.GetComponent<BoxCollider>().enabled = false;
         PlayerPrefs.SetInt("DAYNUMBER", PlayerPrefs.GetInt("DAYNUMBER") + 1);
@@ -84,7 +85,7 @@ public TweenScale dailybonusSprite;
         {
             PlayerPrefs.SetInt("DIAMONDS", PlayerPrefs.GetInt("DIAMONDS") + 5);
             DateTime dtThen = System.DateTime.Now;
-            string time = Convert.ToString(dtThen);
+            string time = Convert.ToString(dtThen, CultureInfo.InvariantCulture);
             PlayerPrefs.SetString("BATTWON", time);
             battlesButton.GetComponent<BoxCollider>().enabled = false;
             PlayerPrefs.SetInt("BATTLESWONDAILY", 0);
@@ -100,15 +101,15 @@ public TweenScale dailybonusSprite;
         //code for static button
         if (PlayerPrefs.HasKey("STATICTIME")) {
 
-            // All four times are saved and parsed in the current culture's format, so both sides
-            // must use the same conversion.
+            // All four times are saved and parsed in the invariant culture's format, so a change of
+            // the device's culture does not break them.
             string tempTime = PlayerPrefs.GetString("STATICTIME");
-            System.DateTime timeS = System.Convert.ToDateTime(tempTime);
+            System.DateTime timeS = System.Convert.ToDateTime(tempTime, CultureInfo.InvariantCulture);
             System.DateTime todayChangedDate = System.DateTime.Now;
             TimeSpan interval = todayChangedDate.Subtract(timeS);
 
             // Turns back on after two minutes: 30 s gone shows "00 : 1 : 29".
-            if (interval.Minutes >= 2) {
+            if (interval.TotalMinutes >= 2) {
                 staticButton.GetComponent<BoxCollider>().enabled = true;
             }
 
@@ -127,11 +128,11 @@ public TweenScale dailybonusSprite;
         if (PlayerPrefs.HasKey("VIDEOTIME")) {
 
             string tempTime = PlayerPrefs.GetString("VIDEOTIME");
-            System.DateTime timeS = System.Convert.ToDateTime(tempTime);
+            System.DateTime timeS = System.Convert.ToDateTime(tempTime, CultureInfo.InvariantCulture);
             System.DateTime todayChangedDate = System.DateTime.Now;
             TimeSpan interval = todayChangedDate.Subtract(timeS);
 
-            if (interval.Minutes >= 5) {
+            if (interval.TotalMinutes >= 5) {
                 videoButton.GetComponent<BoxCollider>().enabled = true;
             }
 
@@ -151,7 +152,7 @@ public TweenScale dailybonusSprite;
         if (PlayerPrefs.HasKey("DAILY")) {
 
             string tempTime = PlayerPrefs.GetString("DAILY");
-            System.DateTime timeS = System.Convert.ToDateTime(tempTime);
+            System.DateTime timeS = System.Convert.ToDateTime(tempTime, CultureInfo.InvariantCulture);
             System.DateTime todayChangedDate = System.DateTime.Now;
             TimeSpan interval = todayChangedDate.Subtract(timeS);
 
@@ -175,7 +176,7 @@ public TweenScale dailybonusSprite;
         if (PlayerPrefs.HasKey("BATTWON")) {
 
             string tempTime = PlayerPrefs.GetString("BATTWON");
-            System.DateTime timeS = System.Convert.ToDateTime(tempTime);
+            System.DateTime timeS = System.Convert.ToDateTime(tempTime, CultureInfo.InvariantCulture);
             System.DateTime todayChangedDate = System.DateTime.Now;
             TimeSpan interval = todayChangedDate.Subtract(timeS);
 
@@ -209,7 +210,7 @@ public TweenScale dailybonusSprite;
             admob.Admob.Instance().loadInterstitial();
             PlayerPrefs.SetInt("CASH", PlayerPrefs.GetInt("CASH") + 50);
             DateTime dtThen = DateTime.Now;
-            string time = Convert.ToString(dtThen);
+            string time = Convert.ToString(dtThen, CultureInfo.InvariantCulture);
             PlayerPrefs.SetString("STATICTIME", time);
             staticButton.GetComponent<BoxCollider>().enabled = false;
         }
@@ -220,7 +221,7 @@ public TweenScale dailybonusSprite;
             StartApp.StartAppWrapper.loadAd();
             PlayerPrefs.SetInt("CASH", PlayerPrefs.GetInt("CASH") + 50);
             DateTime dtThen = System.DateTime.Now;
-            string time = Convert.ToString(dtThen);
+            string time = Convert.ToString(dtThen, CultureInfo.InvariantCulture);
             PlayerPrefs.SetString("STATICTIME", time);
             staticButton.GetComponent<BoxCollider>().enabled = false;
         }
@@ -250,7 +251,7 @@ public TweenScale dailybonusSprite;
 
                     PlayerPrefs.SetInt("DIAMONDS", PlayerPrefs.GetInt("DIAMONDS") + 2);
                     DateTime dtThen = System.DateTime.Now;
-                    string time = Convert.ToString(dtThen);
+                    string time = Convert.ToString(dtThen, CultureInfo.InvariantCulture);
                     PlayerPrefs.SetString("VIDEOTIME", time);
                     videoButton.GetComponent<BoxCollider>().enabled = false;
 
@@ -301,7 +302,7 @@ public TweenScale dailybonusSprite;
             case UnityEngine.Advertisements.ShowResult.Finished:
                 PlayerPrefs.SetInt("DIAMONDS", PlayerPrefs.GetInt("DIAMONDS") + 2);
                 DateTime dtThen = System.DateTime.Now;
-                string time = Convert.ToString(dtThen);
+                string time = Convert.ToString(dtThen, CultureInfo.InvariantCulture);
                 PlayerPrefs.SetString("VIDEOTIME", time);
                 videoButton.GetComponent<BoxCollider>().enabled = false;
                 break;

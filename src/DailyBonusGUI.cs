@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Globalization;
 using Assets.SimpleAndroidNotifications;
 
  
@@ -37,9 +38,9 @@ public TweenScale dailybonusSprite;
         // label showed.
         PlayerPrefs.SetInt("CASH", PlayerPrefs.GetInt("CASH") + ( 50 * PlayerPrefs.GetInt("DAYNUMBER") ) );
         DateTime dtThen = System.DateTime.Now;
-        string time = Convert.ToString(dtThen);
-        // Written in the current culture's date format; TimeCheck parses it back the same way, so
-        // both sides must use the same conversion.
+        string time = Convert.ToString(dtThen, CultureInfo.InvariantCulture);
+        // Written in the invariant culture's date format; TimeCheck parses it back the same way, so
+        // a change of the device's culture does not break it.
         PlayerPrefs.SetString("DAILY", time);
         dailyRewardButton.GetComponent<BoxCollider>().enabled = false;
         PlayerPrefs.SetInt("DAYNUMBER", PlayerPrefs.GetInt("DAYNUMBER") + 1);
@@ -58,7 +59,7 @@ public TweenScale dailybonusSprite;
         if (PlayerPrefs.HasKey("DAILY")) {
 
             string tempTime = PlayerPrefs.GetString("DAILY");
-            System.DateTime timeS = System.Convert.ToDateTime(tempTime);
+            System.DateTime timeS = System.Convert.ToDateTime(tempTime, CultureInfo.InvariantCulture);
             System.DateTime todayChangedDate = System.DateTime.Now;
             TimeSpan interval = todayChangedDate.Subtract(timeS);
 

@@ -103,7 +103,8 @@ public class FinalColliderScript : MonoBehaviour
         }
 
 
-        // Arrows hide for any collider in the trigger and reappear when any collider leaves.
+        // Arrows hide while the player is in the trigger and reappear when any collider leaves.
+        if (col.tag != "Player") return;
         ParkingSpotArrow.SetActive(false);
         ParkingArrow.SetActive(false);
     }

@@ -80,6 +80,8 @@ public class General : MonoBehaviour {
 	private bool adBool;
 	[Header ("Timer")]
 	public float GamePlayTimer;
+	/// <summary>The scene's time, given back by a revive once the timer has run out.</summary>
+	private float LevelTime;
 	public float Minutes, Seconds;
 	public UILabel GamePlayTimerText;
 	/// <summary>
@@ -264,7 +266,7 @@ public class General : MonoBehaviour {
 	// Use this for initialization
 	void Start ()
 	{
-		// Pause, fail, success and quit-cancel all leave timeScale at 0 before a level may be
+		// Pause, fail and success all leave timeScale at 0 before a level may be
 		// reloaded, so it has to be restored here.
 		Time.timeScale = 1;
 		NativeGamePlay.SetActive (false);
@@ -539,6 +541,7 @@ public class General : MonoBehaviour {
 		if (Application.loadedLevelName == "90") {
 			GamePlayTimer = 80;
 		}
+		LevelTime = GamePlayTimer;
 		admob.Admob.Instance().loadRewardedVideo("ca-app-pub-XXXXXXXXXXXXXXXX/XXXXXXXXXX");
         admob.Admob.Instance().rewardedVideoEventHandler += onRewardedEvent;
 	}
@@ -554,8 +557,10 @@ public class General : MonoBehaviour {
         if (eventName == AdmobEvent.onRewardedVideoStarted)
         {
             
-            // Resetting this counter together with _GameOver is what every revive path does.
+            // Resetting this counter, and a timer that has run out, together with _GameOver is
+            // what every revive path does.
             VehicleScript.Counter = 0;
+				if (GamePlayTimer <= 0) GamePlayTimer = LevelTime;
 				Time.timeScale = 1;
 				_GameOver = false;
 				CanvasControlsButton.SetActive (true);
@@ -1683,6 +1688,7 @@ public class General : MonoBehaviour {
 				if (state.Equals("incentivized_result_complete")) {
 					Time.timeScale = 1;
 					VehicleScript.Counter = 0;
+					if (GamePlayTimer <= 0) GamePlayTimer = LevelTime;
 					_GameOver = false;
 					CanvasControlsButton.SetActive (true);
 					CanvasCustomization.SetActive (false);
@@ -1730,6 +1736,7 @@ public class General : MonoBehaviour {
 		case UnityEngine.Advertisements.ShowResult.Finished:
 			Time.timeScale = 1;
 			VehicleScript.Counter = 0;
+			if (GamePlayTimer <= 0) GamePlayTimer = LevelTime;
 			_GameOver = false;
 			CanvasControlsButton.SetActive (true);
 			CanvasCustomization.SetActive (false);
@@ -1768,6 +1775,7 @@ public class General : MonoBehaviour {
 			GameOverBottomContainer.PlayReverse ();
 			GameOverFailContainer.PlayReverse ();
 			VehicleScript.Counter = 0;
+			if (GamePlayTimer <= 0) GamePlayTimer = LevelTime;
 			_GameOver = false;
 		}
 	}
@@ -1777,8 +1785,8 @@ public class General : MonoBehaviour {
 	}
 	public void NoButton ()
 	{
-		// Cancelling quit brings the HUD back but leaves time stopped.
-		Time.timeScale = 0;
+		// Cancelling quit brings the HUD back and lets time run again.
+		Time.timeScale = 1;
 		MainPanel.PlayForward ();
 		QuitPanel.PlayReverse ();
 		QuitLeftPanel.PlayReverse ();
@@ -1808,6 +1816,7 @@ public class General : MonoBehaviour {
 			GameOverCenterContainer.PlayReverse ();
 			GameOverBottomContainer.PlayReverse ();
 			GameOverFailContainer.PlayReverse ();
+			if (GamePlayTimer <= 0) GamePlayTimer = LevelTime;
 			_GameOver = false;
 		}
 	}

@@ -148,9 +148,9 @@ public class LanteVexADS : MonoBehaviour {
 				Ads_Placements [3].TryGetValue ("game_link", out game_link);
 				panelsAD.ad_link = game_link;
 				Debug.Log ("ADSDDDD");
-				// Set only after all four images have arrived. ShowAD and ShowRawAD poll this
+				// Set only when all four images have arrived. ShowAD and ShowRawAD poll this
 				// flag.
-				adsAreReady = true;
+				adsAreReady = ad0image.error == null && ad1image.error == null && ad2image.error == null && ad3image.error == null;
 			}
 			once = true;
 		}

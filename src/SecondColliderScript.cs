@@ -66,8 +66,8 @@ public class SecondColliderScript : MonoBehaviour {
         // The first wait is 5 seconds, but leaving both triggers resets it to only 2.
         ParkingTimer = 5;
 
-        // Never reset, so the first reveal comes after 5 + 2 = 7 seconds inside. Later partial
-        // waits keep whatever remains of it.
+        // Reset with ParkingTimer on leaving, so the first reveal comes after 5 + 2 = 7 seconds
+        // inside and a later one after 2 + 2.
         ParkingColliderTimer = 2;
 
         Collider1 = false;
@@ -176,6 +176,7 @@ public class SecondColliderScript : MonoBehaviour {
             GreenRectangle.SetActive(false);
            
             ParkingTimer = 2;
+            ParkingColliderTimer = 2;
         }
 
 
@@ -206,7 +207,8 @@ public class SecondColliderScript : MonoBehaviour {
 
 
         
-        // This runs for any collider in the trigger, not just the player.
+        // Only the player inside hides the arrows.
+        if (col.tag != "Player") return;
         ParkingSpotArrow.SetActive(false);
         
         PointingArrow1.SetActive(false);

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Globalization;
 
 /// <summary>
 /// Prize wheel. A spin drives a WheelJoint2D motor, the wheel coasts down after 3 s, the resting
@@ -155,7 +156,7 @@ public class SpinningWheel : MonoBehaviour {
 		PlayerPrefs.SetInt ("CLICKABLE", 0);
 		// The claim time is stored as text, which TimeCheck parses back with Convert.ToDateTime.
 		DateTime Timer = DateTime.Now;
-		string passtime = Convert.ToString(Timer); 
+		string passtime = Convert.ToString(Timer, CultureInfo.InvariantCulture); 
 		PlayerPrefs.SetString("HELLO",passtime);
 
 	}
@@ -166,7 +167,7 @@ public class SpinningWheel : MonoBehaviour {
 			
 			
 			string SavedTime = PlayerPrefs.GetString ("HELLO");
-			DateTime savetimepass = Convert.ToDateTime (SavedTime);
+			DateTime savetimepass = Convert.ToDateTime (SavedTime, CultureInfo.InvariantCulture);
 			DateTime timepass = DateTime.Now;
 			TimeSpan checktime = timepass.Subtract (savetimepass);
 		

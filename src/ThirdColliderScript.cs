@@ -104,6 +104,7 @@ public class ThirdColliderScript : MonoBehaviour {
 			RedRectangle.SetActive (true);
 			GreenRectangle.SetActive (false);
 			ParkingTimer = 2f;
+			ParkingColliderTimer = 2;
 		}
 			
 	}
@@ -120,7 +121,8 @@ public class ThirdColliderScript : MonoBehaviour {
 			Collider2 = true;
 		}
 
-		// Any collider inside, not only the player, hides the arrows.
+		// Only the player inside hides the arrows.
+		if (col.tag != "Player") return;
 		ParkingSpotArrow.SetActive (false);
 		PointingArrow2.SetActive (false);
 	}

@@ -213,8 +213,7 @@ public class TrainingCameraRotationScript : MonoBehaviour
 		// Pause game if hit the Esc key
 		if (Input.GetKeyDown(KeyCode.Escape))
 		{
-			// Escape freezes time and opens the quit panel; NoButton closes it but leaves
-			// timeScale at 0.
+			// Escape freezes time and opens the quit panel; NoButton closes it and lets time run.
 			Time.timeScale = 0;
 
 			MainPanel.PlayReverse();
@@ -550,13 +549,15 @@ public class TrainingCameraRotationScript : MonoBehaviour
 
 	public void NoButton()
 	{
-		// Time stays frozen after dismissing the quit panel; play resumes only through a path that
-		// sets timeScale back to 1.
-		Time.timeScale = 0;
+		// Time runs again; the HUD comes back once driving, which is when the pause button works.
+		Time.timeScale = 1;
 		MainPanel.PlayForward();
 
 		QuitPanel.PlayReverse();
 		QuitLeftPanel.PlayReverse();
+
+		CanvasControlsButton.SetActive(PauseButton.GetComponent<BoxCollider>().enabled);
+		CanvasDashBoard.SetActive(PauseButton.GetComponent<BoxCollider>().enabled);
 	}
 
 	/// <summary>

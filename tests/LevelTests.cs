@@ -93,6 +93,12 @@ public class LevelTests : Host
 		Engine.Step(20);
 		Assert.True(General._GameOver);
 		Assert.Equal("0 : 0", g.GamePlayTimerText.text);
+		// A revive once the time has run out gives the scene's time back.
+		Engine.Run(2.1f);
+		PlayerPrefs.SetInt("GOLD", 1);
+		g.ResumeMissionGold();
+		Revived(g);
+		Assert.Equal("0 : 29", g.GamePlayTimerText.text);
 	}
 
 	[Fact] // L4
@@ -260,7 +266,7 @@ public class LevelTests : Host
 		Assert.True(g.TouchControlsManager.activeSelf);
 
 		g.NoButton();
-		Assert.Equal(0, Time.timeScale);
+		Assert.Equal(1, Time.timeScale);
 		Assert.True(g.CanvasDashBoard.activeSelf && g.CanvasControlsButton.activeSelf);
 		g.YesButton();
 		Assert.Equal(1, Application.QuitRequests);

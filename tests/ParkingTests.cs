@@ -185,14 +185,19 @@ public class ParkingTests : Host
 	{
 		var t = Scenes.BuildTraining();
 		Engine.Step();
-		t.CompletePlayButton();
-		Input.PressKey(KeyCode.Escape);
-		Engine.Step();
-		Assert.Equal(0f, Time.timeScale);
-		Engine.Run(1f);
-		Assert.Equal(1f, t.QuitPanel.GetComponent<UIPanel>().alpha);
-		t.NoButton();
-		Assert.Equal(0f, Time.timeScale);
+		// No on the quit panel lets time run; the HUD comes back only once driving.
+		foreach (var driving in new[] { false, true })
+		{
+			if (driving) t.CompletePlayButton();
+			Input.PressKey(KeyCode.Escape);
+			Engine.Step();
+			Assert.Equal(0f, Time.timeScale);
+			Engine.Run(1f);
+			Assert.Equal(1f, t.QuitPanel.GetComponent<UIPanel>().alpha);
+			t.NoButton();
+			Assert.Equal(1f, Time.timeScale);
+			Assert.Equal(driving, t.CanvasDashBoard.activeSelf && t.CanvasControlsButton.activeSelf);
+		}
 		t.YesButton();
 		Assert.Equal(1, Application.QuitRequests);
 		t.GamePausedButton();

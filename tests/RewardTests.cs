@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using Assets.SimpleAndroidNotifications;
 using UnityEngine;
@@ -8,7 +9,7 @@ using Xunit;
 public class RewardTests : Host
 {
 	// A claim time as the scripts store it, the given span ago.
-	static void Ago(string key, TimeSpan span) { PlayerPrefs.SetString(key, Convert.ToString(DateTime.Now - span)); }
+	static void Ago(string key, TimeSpan span) { PlayerPrefs.SetString(key, Convert.ToString(DateTime.Now - span, CultureInfo.InvariantCulture)); }
 	static bool On(GameObject button) { return button.GetComponent<BoxCollider>().enabled; }
 
 	[Fact]
@@ -78,6 +79,26 @@ public class RewardTests : Host
 		Assert.StartsWith("22 : 59 : 5", bonus.dailyTimer.text);
 		Assert.False(On(bonus.dailyRewardButton) || On(gui.dailyRewardButton));
 		Assert.True(On(bonus.staticButton) && On(bonus.videoButton));
+	}
+
+	[Fact]
+	public void ClaimTimesSavedUnderOneCultureAreReadUnderAnother()
+	{
+		var bonus = Scenes.Panel<DailyBonus>();
+		var wheel = Scenes.Wheel();
+		Engine.Step();
+		var culture = CultureInfo.CurrentCulture;
+		try
+		{
+			CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+			bonus.DailyBonusButton();
+			wheel.ClaimReward();
+			CultureInfo.CurrentCulture = new CultureInfo("en-US");
+			Engine.Step();
+		}
+		finally { CultureInfo.CurrentCulture = culture; }
+		Assert.StartsWith("23 : 59 : 5", bonus.dailyTimer.text);
+		Assert.StartsWith("11 : 59 : 5", wheel.TimerLabel1.text);
 	}
 
 	[Fact]
