@@ -44,7 +44,7 @@ public class LevelTests : Host
 		Assert.True(g.CanvasDashBoard.activeSelf);
 	}
 
-	[Fact] // L1
+	[Fact]
 	public void LevelStartHoldsTheSelectedCarAndTakesTheScenesTime()
 	{
 		var g = Load();
@@ -70,7 +70,7 @@ public class LevelTests : Host
 		Assert.Equal(180, Load(5).GamePlayTimer, 0);
 	}
 
-	[Fact] // L2
+	[Fact]
 	public void EngineStartPowersTheCarAndShowsTheHud()
 	{
 		var g = Load();
@@ -83,7 +83,7 @@ public class LevelTests : Host
 		Assert.False(g.SeatBelt.activeSelf);
 	}
 
-	[Fact] // L3
+	[Fact]
 	public void TimerCountsDownAndLosesAtZero()
 	{
 		var g = Load(55);
@@ -101,7 +101,7 @@ public class LevelTests : Host
 		Assert.Equal("0 : 29", g.GamePlayTimerText.text);
 	}
 
-	[Fact] // L4
+	[Fact]
 	public void LostShowsTheFailPanelTwoSecondsLaterWithOneInterstitial()
 	{
 		var g = Load();
@@ -159,7 +159,7 @@ public class LevelTests : Host
 		Assert.Equal(new[] { 1, 0, 0, 0, 0 }, Shows());
 	}
 
-	[Fact] // L5
+	[Fact]
 	public void RevivesByGoldOrVideoAndSkipShowsTheParkingSprite()
 	{
 		var g = Load();
@@ -220,7 +220,7 @@ public class LevelTests : Host
 		Assert.Equal(1, Alpha(g.GameOverPanel));
 	}
 
-	[Fact] // L6
+	[Fact]
 	public void WonPaysTheLevelsRewardOnceAndUnlocksTheNext()
 	{
 		General.achievement2 = false;
@@ -241,7 +241,7 @@ public class LevelTests : Host
 		Assert.Equal(new[] { 0, 0, 0, 1, 0 }, Shows());
 	}
 
-	[Fact] // L7
+	[Fact]
 	public void InPlayButtonsPauseSwitchAndLeave()
 	{
 		var g = Load();
@@ -322,7 +322,7 @@ public class LevelTests : Host
 		Assert.Same(g.CameraTargetForward.transform, follow.target);
 	}
 
-	[Fact] // L8
+	[Fact]
 	public void AdHoldersMatchTheFullyShownPanelOnceAdsHaveLoaded()
 	{
 		var g = Load();
@@ -353,7 +353,7 @@ public class LevelTests : Host
 		finally { AppInstallAD.adLoaded = LanteVexADS.adsAreReady = false; }
 	}
 
-	[Fact] // L9
+	[Fact]
 	public void CrashesLoseTheLevel()
 	{
 		var g = Load();
@@ -434,7 +434,7 @@ public class LevelTests : Host
 		Assert.False(General._GameOver);
 	}
 
-	[Fact] // L10
+	[Fact]
 	public void WarningPlaysOnceWhileAnObstacleIsInside()
 	{
 		WarningScript warning = null;
@@ -454,7 +454,7 @@ public class LevelTests : Host
 		Assert.False(warning.Warning.isPlaying);
 	}
 
-	[Fact] // L11
+	[Fact]
 	public void ChaseCamerasFollowAndFaceTheirTargets()
 	{
 		var g = Load();

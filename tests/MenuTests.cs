@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.Advertisements;
 using Xunit;
 
-/// <summary>The main menu and garage (M1-M12), run from a loaded menu scene, buttons pressed as the UI does.</summary>
+/// <summary>The main menu and garage, run from a loaded menu scene, buttons pressed as the UI does.</summary>
 public class MenuTests : Host
 {
 	HomeScript home;
