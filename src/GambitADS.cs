@@ -36,15 +36,15 @@ public class GambitADS : MonoBehaviour
 		
 		// Vungle init takes an array of placement IDs; the dictionary keys are copied into one,
 		// here holding only vunglePlacementID.
-		var eventArgs = new Dictionary<string, bool>()
+		var placements = new Dictionary<string, bool>()
 		{
 			{vunglePlacementID, false}
 		};
 		
-		string[] stringArray = new string[eventArgs.Keys.Count];
-		eventArgs.Keys.CopyTo(stringArray, 0);
+		string[] placementsKeys = new string[placements.Keys.Count];
+		placements.Keys.CopyTo(placementsKeys, 0);
 		
-		Vungle.init(vungleAppID, stringArray);
+		Vungle.init(vungleAppID, placementsKeys);
 		Vungle.loadAd (vunglePlacementID);
 	}
 
