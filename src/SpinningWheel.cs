@@ -65,7 +65,7 @@ public class SpinningWheel : MonoBehaviour {
 		{
 			if (PivotPoint.GetComponent<WheelJoint2D>().motor.motorSpeed != 0)
 			{
-				// Braking takes a random 20 to 80 speed units per second off each frame, so the
+				// Braking takes a random 20 to 79 speed units per second off each frame, so the
 				// stopping angle varies. MoveTowards lands exactly on 0, which ends this phase.
 				value = Mathf.MoveTowards(TempMotor.motorSpeed,0,Time.deltaTime*UnityEngine.Random.Range(20,80));
 				TempMotor.motorSpeed = value;

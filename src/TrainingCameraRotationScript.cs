@@ -204,7 +204,7 @@ public class TrainingCameraRotationScript : MonoBehaviour
 	private void Update()
 	{
 		// Orbits the intro camera around the car at 15 degrees per second; stops once the camera
-		// is disabled or its object deactivated.
+		// component is disabled.
 		if (CameraToRotate.GetComponent<Camera>().enabled)
 		{
 			transform.RotateAround(TargetCar.transform.position, Vector3.up, Time.deltaTime * 15.0f);
